@@ -47,10 +47,10 @@ public static class Program
 		Input.mouseButton = held;
 		Send("Update");
 		frames++;
-		var drone = Object.FindObjectOfType<Score>();
-		foreach (var spike in Object.scene.Where(o => o.name.EndsWith("(Clone)") && o.transform.position.x <= drone.transform.position.x && passed.Add(o)))
+		var score = Object.FindObjectOfType<Score>();
+		foreach (var spike in Object.scene.Where(o => o.name.EndsWith("(Clone)") && o.transform.position.x <= score.transform.position.x && passed.Add(o)))
 		{
-			Send(drone, "OnTriggerEnter2D", spike.AddComponent<Collider2D>());
+			Send(score, "OnTriggerEnter2D", spike.AddComponent<Collider2D>());
 		}
 	}
 
