@@ -60,7 +60,7 @@ public class SpinBlades : MonoBehaviour
 
         animator.SetBool("Gas", screenTouch);
         // touchedGround stops Play from restarting the sound every frame; stopFrame sets it again.
-        if ((droneFlying && touchedGround) || paused)
+        if ((droneFlying || paused) && touchedGround)
         {
             flying.Play();
             touchedGround = false;

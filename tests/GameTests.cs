@@ -91,9 +91,10 @@ public class GameTests
 	public void PauseIgnoresTheButton()
 	{
 		SpinBlades.paused = true;
-		Program.Command("hold 1");
+		Program.Command("hold 3");
 		Assert.Equal(0, Force);
 		Assert.False(Gas);
+		Assert.Equal(1, drone.flying.plays);
 	}
 
 	[Fact]
