@@ -31,12 +31,10 @@ public class SpinBlades : MonoBehaviour
     void Update()
 
     {
-        int i = 0;
         flying.pitch = pitch;
 
-        // i is always 0, so this means any touch or a held left mouse button, ignored while
-        // paused.
-        if ((i < Input.touchCount && paused == false) || (Input.GetMouseButton(0) && paused == false))
+        // Any touch or a held left mouse button, ignored while paused.
+        if ((0 < Input.touchCount && paused == false) || (Input.GetMouseButton(0) && paused == false))
         {
             // Upward force only on the first frame of a press; holding does not add more until
             // released.
